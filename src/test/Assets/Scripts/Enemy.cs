@@ -102,6 +102,7 @@ public class Enemy : MonoBehaviour {
 				} else {
 					Player.life--;
 					Destroy (coll.gameObject);
+					audSource.playGameOverSound ();
 					GameManager.setGameOver (false);
 				}
 			}
