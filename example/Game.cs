@@ -29,7 +29,8 @@ public static class Game {
 			int frames = 1;
 			bool ok = true;
 			if (words.Length == 2 && words [0] == "click") {
-				if (!click (words [1])) Console.WriteLine ("no button " + words [1] + " on screen");
+				if (click (words [1])) run (1); //a cena nova começa
+				else Console.WriteLine ("no button " + words [1] + " on screen");
 			} else {
 				foreach (string w in words)
 					if (int.TryParse (w, out int n)) frames = n;
