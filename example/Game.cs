@@ -106,9 +106,9 @@ public static class Game {
 		string[] symbols = { "wand", "grimoire", "amulet" };
 		float[] sx = { 16, 11, 20 };
 		for (int t = 0; t < 3; t++) {
-			symbol (symbols [t], sx [t], t + 1);
+			symbol (symbols [t], sx [t], t + 1); //o da cena, a pegar
 			GameObject prefab = symbol (symbols [t], sx [t], t + 1);
-			prefab.SetActive (false);
+			prefab.SetActive (false); //o que resetSymbols copia
 			typeof (GameManager).GetField (symbols [t]).SetValue (gm, prefab);
 		}
 		float[] ex = { 13, 21, 17 }; //enemy1 (gelo), enemy2 (mortal), enemy3 (fogo)

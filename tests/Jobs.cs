@@ -86,14 +86,18 @@ public class Jobs {
 		Assert.NotNull (GameObject.Find ("wand(Clone)"));
 		Assert.NotNull (GameObject.Find ("amulet(Clone)"));
 		Assert.Equal (3, Player.life);
-		walk (KeyCode.D, 2);
-		walk (KeyCode.A, 5);
-		walk (KeyCode.D, 2);
-		GameObject.Find ("GameManager").GetComponent<GameManager> ().resetSymbols (); //outra varinha depois do grimório
-		walk (KeyCode.D, 3);
-		Assert.True (at ("player") == start);
-		Assert.Equal (2, Player.life);
-		Assert.Null (GameObject.Find ("life1"));
+		foreach (int life in new[] { 3, 1 }) { //na última vida o erro acaba o jogo
+			Player.life = life;
+			walk (KeyCode.D, 2);
+			walk (KeyCode.A, 5);
+			walk (KeyCode.D, 2);
+			GameObject.Find ("GameManager").GetComponent<GameManager> ().resetSymbols (); //outra varinha depois do grimório
+			walk (KeyCode.D, 3);
+			Assert.True (at ("player") == start);
+			Assert.Equal (life - 1, Player.life);
+			Assert.Null (GameObject.Find ("life1"));
+		}
+		Assert.Contains ("gameOver True | on screen: lost", Game.status ());
 	}
 
 	[Fact]

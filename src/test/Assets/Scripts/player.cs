@@ -98,6 +98,10 @@ public class Player : MonoBehaviour {
 				gm.resetSymbols ();
 				resetPosition ();
 				life--;
+				if (life == 0) { //última vida: fim de jogo
+					audSource.playGameOverSound ();
+					GameManager.setGameOver (false);
+				}
 				ballType = 0;
 				break;
 			}
