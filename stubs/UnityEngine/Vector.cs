@@ -44,6 +44,5 @@ namespace UnityEngine {
 
 	public struct Quaternion { //rotação não muda nada nas cenas 2D
 		public static Quaternion identity { get { return new Quaternion (); } }
-		public static Quaternion Euler (float x, float y, float z) { return identity; }
 	}
 }

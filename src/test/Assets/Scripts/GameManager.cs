@@ -65,17 +65,17 @@ public class GameManager : MonoBehaviour {
 
 	public void resetSymbols(){ //recriar os símbolos destruídos, usa as variaveis de posição da wand, grimoire e amulet para dar Instantiate
 		if (wandDestroyed) {
-			GameObject wi = Instantiate (wand, wandPos, Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject wi = Instantiate (wand, wandPos, Quaternion.identity) as GameObject;
 			wi.GetComponent<Symbol> ().player = player;
 			wandDestroyed = false;
 		}
 		if (grimoireDestroyed) {
-			GameObject gi = Instantiate (grimoire, grimoirePos, Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject gi = Instantiate (grimoire, grimoirePos, Quaternion.identity) as GameObject;
 			gi.GetComponent<Symbol> ().player = player;
 			grimoireDestroyed = false;
 		}
 		if (amuletDestroyed) {
-			GameObject ai = Instantiate (amulet, amuletPos, Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject ai = Instantiate (amulet, amuletPos, Quaternion.identity) as GameObject;
 			ai.GetComponent<Symbol> ().player = player;
 			amuletDestroyed = false;
 		}
