@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)] //estado estático compartilhado
 
-public class Jobs {
+public class GameTests {
 	static readonly Vector2 start = new Vector2 (14, 14);
 
 	static Vector2 at (string name) {
